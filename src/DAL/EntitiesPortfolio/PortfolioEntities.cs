@@ -1,0 +1,44 @@
+namespace Portfolio.Entities
+{
+    using Microsoft.EntityFrameworkCore;
+
+    /// <summary>
+    /// Kontekst bazy SQLite; schemat tworzony z modelu przy pierwszym użyciu
+    /// </summary>
+    public class PortfolioEntities : DbContext
+    {
+        /// <summary>
+        /// Ustawienie połączenia, które zmienia wywołujący
+        /// </summary>
+        public static string ConnectionString = "Data Source=Portfolio.db";
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PortfolioEntities" /> class.
+        /// </summary>
+        public PortfolioEntities()
+        {
+            Database.EnsureCreated();
+        }
+
+        public DbSet<Article> Articles { get; set; }
+
+        public DbSet<ArticleCategory> ArticleCategories { get; set; }
+
+        /// <summary>
+        /// Wskazuje bazę SQLite z ustawienia ConnectionString
+        /// </summary>
+        protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
+        {
+            optionsBuilder.UseSqlite(ConnectionString);
+        }
+
+        /// <summary>
+        /// Klucze obce: artykuł do kategorii, kategoria do kategorii nadrzędnej
+        /// </summary>
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            modelBuilder.Entity<Article>().HasOne<ArticleCategory>().WithMany().HasForeignKey(a => a.ArticleCategoryID);
+            modelBuilder.Entity<ArticleCategory>().HasOne<ArticleCategory>().WithMany().HasForeignKey(c => c.ArticleCategoryIDID);
+        }
+    }
+}
