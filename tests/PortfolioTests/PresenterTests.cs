@@ -100,6 +100,19 @@ namespace Portfolio.Tests
         }
 
         [Fact]
+        public void LoadCategoriesListsAllSelectingArticleCategoryAndNothingForNewArticle()
+        {
+            AddCategory("A");
+            int _b = AddCategory("B");
+
+            DataSourceContainer _categories = Source(EditArticle(AddArticle(_b, "Alfa"), "LoadCategories"), "ArticleCategoriesDataSource");
+            DataSourceContainer _newCategories = Source(EditArticle(0, "LoadCategories"), "ArticleCategoriesDataSource");
+
+            Assert.Equal(new object[] { "Name", "ArticleCategoryID", "A", "B", _b }, new[] { _categories.DataTextField, _categories.DataValueField }.Concat(Names(_categories.DataSource)).Append(_categories.SelectedValue));
+            Assert.Equal(new object[] { "A", "B", 0 }, Names(_newCategories.DataSource).Append(_newCategories.SelectedValue));
+        }
+
+        [Fact]
         public void UpdateArticleSavesIt()
         {
             int _category = AddCategory("A");

@@ -20,6 +20,7 @@ namespace Portfolio.IViews.Admin
         int IdArticle { get; set; }
         Article AtriclesData { get; }
         IList<ArtilcesGridV> ArticleDataBind { set; }
+        DataSourceContainer ArticleCategoriesDataSource { set; }
         DataSourceContainer StatusDataSource { set; }
         bool IsArticleUpdated { set; }
         bool IsArticleInsert { set; }

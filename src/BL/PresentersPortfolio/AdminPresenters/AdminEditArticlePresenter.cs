@@ -89,7 +89,9 @@ namespace Portfolio.Presenters.Admin
         {
             try
             {
-            
+                ArticleCategoriesDDLBL _articleCategoriesDDLBL = new ArticleCategoriesDDLBL();
+
+                _view.ArticleCategoriesDataSource = new DataSourceContainer("Name", "ArticleCategoryID", _articleCategoriesDDLBL.ReturnArticleCategoriesDDLForm(), _idArticleCategory);
             }
             catch (Exception ex)
             {
