@@ -5,14 +5,14 @@ namespace Portfolio.Tests
     using System.Reflection;
 
     /// <summary>
-    /// Widok testowy dla interfejsu widoku dowolnego presentera: pamięta ustawione właściwości i podpięte zdarzenia
+    /// Widok testowy dowolnego presentera: pamięta właściwości i zdarzenia
     /// </summary>
     public class FakeView : DispatchProxy
     {
         readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
         /// <summary>
-        /// Tworzy widok presentera z wartościami właściwości obiektu values, potem sam presenter
+        /// Tworzy widok z właściwościami obiektu values i jego presenter
         /// </summary>
         public static FakeView For<TPresenter>(object values = null)
         {
@@ -41,7 +41,7 @@ namespace Portfolio.Tests
         }
 
         /// <summary>
-        /// get_X zwraca zapamiętane X, set_X je zapamiętuje, add_X dopina obsługę zdarzenia X
+        /// get_X zwraca X, set_X i add_X je zapisują
         /// </summary>
         protected override object Invoke(MethodInfo targetMethod, object[] args)
         {

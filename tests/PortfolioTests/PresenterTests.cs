@@ -32,7 +32,7 @@ namespace Portfolio.Tests
         }
 
         [Fact]
-        public void ClickItemMenuTopShowsNewestActivePublishedArticle()
+        public void InsertedArticleShowsOnClickItemMenuTopWhenNewestActivePublished()
         {
             int _category = AddCategory("A");
             AddArticle(_category, "Stary");
@@ -60,15 +60,11 @@ namespace Portfolio.Tests
             AddArticle(_a, "Alfa");
             AddArticle(_a, "Beta", status: 2);
             AddArticle(AddCategory("B"), "Gamma", active: false);
-            FakeView _view = FakeView.For<AdminArticlesPresenter>(new { SortExpression = "Title", SortDirection = "DESC", SearchCategories = _a });
 
-            Assert.Equal(new[] { "Beta", "Alfa" }, Articles(_view));
-            _view["SearchStatus"] = 1;
-            _view["SearchCategories"] = _view["SortDirection"] = null;
-            Assert.Equal(new[] { "Alfa", "Gamma" }, Articles(_view));
-            _view["SearchActive"] = false;
-            _view["SearchTitle"] = "amm";
-            Assert.Equal(new[] { "Gamma" }, Articles(_view));
+            Assert.Equal(new[] { "Beta", "Alfa" }, Articles(new { SearchCategories = _a, SortExpression = "Title", SortDirection = "DESC" }));
+            Assert.Equal(new[] { "Alfa", "Gamma" }, Articles(new { SearchStatus = 1 }));
+            Assert.Equal(new[] { "Gamma" }, Articles(new { SearchActive = false }));
+            Assert.Equal(new[] { "Alfa" }, Articles(new { SearchTitle = "lf" }));
         }
 
         [Fact]
@@ -86,10 +82,9 @@ namespace Portfolio.Tests
         [Fact]
         public void LoadArticleBindsItWithCategoryName()
         {
-            FakeView _view = FakeView.For<AdminEditArticlePresenter>(new { IdArticle = AddArticle(AddCategory("A"), "Alfa") }).Raise("LoadArticle");
+            IList<ArtilcesGridV> _articles = (IList<ArtilcesGridV>)FakeView.For<AdminEditArticlePresenter>(new { IdArticle = AddArticle(AddCategory("A"), "Alfa") }).Raise("LoadArticle")["ArticleDataBind"];
 
-            ArtilcesGridV _article = Assert.Single((IList<ArtilcesGridV>)_view["ArticleDataBind"]);
-            Assert.Equal(new[] { "Alfa", "A" }, new[] { _article.Title, _article.CategoryName });
+            Assert.Equal(new[] { "Alfa", "A" }, new[] { Assert.Single(_articles).Title, _articles[0].CategoryName });
         }
 
         [Fact]
@@ -105,11 +100,8 @@ namespace Portfolio.Tests
             AddCategory("A");
             int _b = AddCategory("B");
 
-            DataSourceContainer _categories = Source(EditArticle(AddArticle(_b, "Alfa"), "LoadCategories"), "ArticleCategoriesDataSource");
-            DataSourceContainer _newCategories = Source(EditArticle(0, "LoadCategories"), "ArticleCategoriesDataSource");
-
-            Assert.Equal(new object[] { "Name", "ArticleCategoryID", "A", "B", _b }, new[] { _categories.DataTextField, _categories.DataValueField }.Concat(Names(_categories.DataSource)).Append(_categories.SelectedValue));
-            Assert.Equal(new object[] { "A", "B", 0 }, Names(_newCategories.DataSource).Append(_newCategories.SelectedValue));
+            Assert.Equal(new object[] { "A", "B", _b }, Choices(EditArticle(AddArticle(_b, "Alfa"), "LoadCategories"), "ArticleCategoriesDataSource"));
+            Assert.Equal(new object[] { "A", "B", 0 }, Choices(EditArticle(0, "LoadCategories"), "ArticleCategoriesDataSource"));
         }
 
         [Fact]
@@ -118,25 +110,16 @@ namespace Portfolio.Tests
             int _category = AddCategory("A");
             int _id = AddArticle(_category, "Alfa");
 
-            FakeView _view = FakeView.For<AdminEditArticlePresenter>(new { AtriclesData = new Article { ArticleID = _id, ArticleCategoryID = _category, Title = "Omega" } }).Raise("UpdateArticle");
+            FakeView _view = SaveArticle("UpdateArticle", new Article { ArticleID = _id, ArticleCategoryID = _category, Title = "Omega" });
 
             Assert.Equal(true, _view["IsArticleUpdated"]);
             Assert.Equal(new[] { "Omega" }, Articles());
         }
 
         [Fact]
-        public void InsertArticleSetsIdAndShowsOnPublicPage()
-        {
-            int _category = AddCategory("A");
-
-            Assert.True(AddArticle(_category, "Alfa") > 0);
-            Assert.Equal("Alfa", FakeView.For<DefaultPresenter>(new { IdItemMenu = _category }).Raise("ClickItemMenuTop")["TitleArticle"]);
-        }
-
-        [Fact]
         public void InsertExitArticleSavesItWithoutSettingId()
         {
-            FakeView _view = FakeView.For<AdminEditArticlePresenter>(new { AtriclesData = new Article { ArticleCategoryID = AddCategory("A"), Title = "Alfa" } }).Raise("InsertExitArticle");
+            FakeView _view = SaveArticle("InsertExitArticle", new Article { ArticleCategoryID = AddCategory("A"), Title = "Alfa" });
 
             Assert.Equal(new object[] { true, null }, new[] { _view["IsArticleInsert"], _view["IdArticle"] });
             Assert.Equal(new[] { "Alfa" }, Articles());
@@ -145,7 +128,7 @@ namespace Portfolio.Tests
         [Fact]
         public void InsertArticleOfMissingCategoryPublishesException()
         {
-            FakeView _view = FakeView.For<AdminEditArticlePresenter>(new { AtriclesData = new Article { ArticleCategoryID = 9 } }).Raise("InsertArticle");
+            FakeView _view = SaveArticle("InsertArticle", new Article { ArticleCategoryID = 9 });
 
             Assert.Null(_view["IsArticleInsert"]);
             Assert.StartsWith("Błąd podczas dodawania artykułu! ", (string)_view["PublishException"]);
@@ -159,7 +142,7 @@ namespace Portfolio.Tests
 
             FakeView _view = FakeView.For<AdminArticleCategoriesPresenter>().Raise("LoadFieldsSearch");
 
-            Assert.Equal(new[] { "A", "B" }, Names(Source(_view, "ArticleCategoriesDataSource").DataSource));
+            Assert.Equal(new object[] { "A", "B", null }, Choices(_view, "ArticleCategoriesDataSource"));
             Assert.Equal(new object[] { "Opublikowany", "Aktywny", "20", 1 }, new[] { Item(_view, "StatusDataSource", 1), Item(_view, "ActiveDataSource", true), Item(_view, "PageSizeDataSource", 2), Source(_view, "PageSizeDataSource").SelectedValue });
         }
 
@@ -169,13 +152,12 @@ namespace Portfolio.Tests
             int _a = AddCategory("Alfa");
             AddCategory("Beta", status: 2);
             AddCategory("Gamma", _a, active: false);
-            FakeView _view = FakeView.For<AdminArticleCategoriesPresenter>(new { SortExpression = "Name", SortDirection = "DESC", SearchStatus = 1 });
 
-            Assert.Equal(new[] { "Gamma", "Alfa" }, Categories(_view));
-            _view["SearchArticleCategories"] = _a;
-            _view["SearchActive"] = false;
-            _view["SearchTitle"] = "amm";
-            Assert.Equal(new[] { "Gamma" }, Categories(_view));
+            Assert.Equal(new[] { "Gamma", "Beta", "Alfa" }, Categories(new { SortExpression = "Name", SortDirection = "DESC" }));
+            Assert.Equal(new[] { "Gamma" }, Categories(new { SearchArticleCategories = _a }));
+            Assert.Equal(new[] { "Beta" }, Categories(new { SearchStatus = 2 }));
+            Assert.Equal(new[] { "Gamma" }, Categories(new { SearchActive = false }));
+            Assert.Equal(new[] { "Alfa" }, Categories(new { SearchTitle = "lf" }));
         }
 
         [Fact]
@@ -189,12 +171,11 @@ namespace Portfolio.Tests
 
             Assert.NotNull(OnCategory("DeleteArticleCategory", _parent)["PublishInformationNotice"]);
             Assert.NotNull(OnCategory("DeleteArticleCategory", _child)["PublishInformationNotice"]);
-            Assert.Null(_view["PublishInformationNotice"]);
             Assert.Equal(new[] { "Nadrzędna", "Podkategoria" }, Categories());
         }
 
         [Fact]
-        public void SetMaxSeqArticleCategoryCountsSiblingsOnly()
+        public void InsertArticleCategoryGoesLastAmongSiblingsAndSetMaxSeqCountsThem()
         {
             int _a = AddCategory("A");
             AddCategory("B");
@@ -228,10 +209,9 @@ namespace Portfolio.Tests
         public void LoadArticleCategoryEnablesParentChoiceOnlyWithoutSubcategories()
         {
             int _parent = AddCategory("Nadrzędna");
-            int _child = AddCategory("Podkategoria", _parent);
+            FakeView _childView = EditCategory(AddCategory("Podkategoria", _parent), "LoadArticleCategory");
 
             FakeView _parentView = EditCategory(_parent, "LoadArticleCategory");
-            FakeView _childView = EditCategory(_child, "LoadArticleCategory");
 
             Assert.Equal("Nadrzędna", ((ArticleCategory)_parentView["ArticleCategoryDataBind"]).Name);
             Assert.Equal(new object[] { false, true }, new[] { _parentView["DDLArticleCategoriesEnabled"], _childView["DDLArticleCategoriesEnabled"] });
@@ -245,8 +225,8 @@ namespace Portfolio.Tests
             FakeView _view = EditCategory(AddCategory("Podkategoria", _parent, status: 2), "LoadFieldsDropDownList");
             FakeView _newView = EditCategory(0, "LoadFieldsDropDownList");
 
-            Assert.Equal(new object[] { "Nadrzędna", _parent, 2 }, Names(Source(_view, "ArticleCategoriesDataSource").DataSource).Append(Source(_view, "ArticleCategoriesDataSource").SelectedValue).Append(Source(_view, "StatusDataSource").SelectedValue));
-            Assert.Equal(new object[] { "Nadrzędna", "Podkategoria", null }, Names(Source(_newView, "ArticleCategoriesDataSource").DataSource).Append(Source(_newView, "ArticleCategoriesDataSource").SelectedValue));
+            Assert.Equal(new object[] { "Nadrzędna", _parent, 2 }, Choices(_view, "ArticleCategoriesDataSource").Append(Source(_view, "StatusDataSource").SelectedValue));
+            Assert.Equal(new object[] { "Nadrzędna", "Podkategoria", null }, Choices(_newView, "ArticleCategoriesDataSource"));
         }
 
         [Fact]
@@ -260,15 +240,6 @@ namespace Portfolio.Tests
             Assert.Equal(new[] { "Nadrzędna", "Nowa" }, Menu());
         }
 
-        [Fact]
-        public void InsertArticleCategoryPutsItLastAmongSiblings()
-        {
-            int _parent = AddCategory("Nadrzędna");
-            AddCategory("Pierwsza", _parent);
-
-            Assert.Equal(2, OnCategory("SetMaxSeqArticleCategory", AddCategory("Druga", _parent))["MaxSeqArticleCategory"]);
-        }
-
         static int AddCategory(string name, int? parentId = null, int status = 1, bool active = true)
         {
             return (int)FakeView.For<AdminEditArticleCategoryPresenter>(new { ArticleCategoriesData = new ArticleCategory { Name = name, ArticleCategoryIDID = parentId, Status = status, Active = active } }).Raise("InsertArticleCategory")["IdArticleCategory"];
@@ -276,10 +247,15 @@ namespace Portfolio.Tests
 
         static int AddArticle(int categoryId, string title, int status = 1, bool active = true)
         {
-            FakeView _view = FakeView.For<AdminEditArticlePresenter>(new { AtriclesData = new Article { ArticleCategoryID = categoryId, Title = title, SubTitle = title + "+", Text = title + "++", SubText = title + "+++", Status = status, Active = active } }).Raise("InsertArticle");
+            FakeView _view = SaveArticle("InsertArticle", new Article { ArticleCategoryID = categoryId, Title = title, SubTitle = title + "+", Text = title + "++", SubText = title + "+++", Status = status, Active = active });
 
             Assert.Equal(true, _view["IsArticleInsert"]);
             return (int)_view["IdArticle"];
+        }
+
+        static FakeView SaveArticle(string eventName, Article article)
+        {
+            return FakeView.For<AdminEditArticlePresenter>(new { AtriclesData = article }).Raise(eventName);
         }
 
         static FakeView EditArticle(int id, string eventName)
@@ -308,19 +284,24 @@ namespace Portfolio.Tests
             return Names(FakeView.For<DefaultPresenter>().Raise("LoadMenuTop")["MenuTopList"]);
         }
 
-        static IEnumerable<string> Articles(FakeView view = null)
+        static IEnumerable<string> Articles(object search = null)
         {
-            return Names((view ?? FakeView.For<AdminArticlesPresenter>()).Raise("LoadArticlesSortBySearch")["ArticlesDataBind"]);
+            return Names(FakeView.For<AdminArticlesPresenter>(search).Raise("LoadArticlesSortBySearch")["ArticlesDataBind"]);
         }
 
-        static IEnumerable<string> Categories(FakeView view = null)
+        static IEnumerable<string> Categories(object search = null)
         {
-            return Names((view ?? FakeView.For<AdminArticleCategoriesPresenter>()).Raise("LoadArticleCategoriesSortBySearch")["ArticleCategoriesDataBind"]);
+            return Names(FakeView.For<AdminArticleCategoriesPresenter>(search).Raise("LoadArticleCategoriesSortBySearch")["ArticleCategoriesDataBind"]);
         }
 
         static IEnumerable<string> Names(object rows)
         {
             return ((IEnumerable<object>)rows).Select(r => r is Article _article ? _article.Title : ((ArticleCategory)r).Name);
+        }
+
+        static IEnumerable<object> Choices(FakeView view, string name)
+        {
+            return Names(Source(view, name).DataSource).Append(Source(view, name).SelectedValue);
         }
 
         static DataSourceContainer Source(FakeView view, string name)

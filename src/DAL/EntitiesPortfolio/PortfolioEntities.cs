@@ -13,7 +13,7 @@ namespace Portfolio.Entities
         public static string ConnectionString = "Data Source=Portfolio.db";
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="PortfolioEntities" /> class.
+        /// Tworzy schemat bazy, gdy go nie ma
         /// </summary>
         public PortfolioEntities()
         {
@@ -24,17 +24,12 @@ namespace Portfolio.Entities
 
         public DbSet<ArticleCategory> ArticleCategories { get; set; }
 
-        /// <summary>
-        /// Wskazuje bazę SQLite z ustawienia ConnectionString
-        /// </summary>
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
             optionsBuilder.UseSqlite(ConnectionString);
         }
 
-        /// <summary>
-        /// Klucze obce: artykuł do kategorii, kategoria do kategorii nadrzędnej
-        /// </summary>
+        // Klucze obce: artykuł do kategorii, kategoria do kategorii nadrzędnej
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<Article>().HasOne<ArticleCategory>().WithMany().HasForeignKey(a => a.ArticleCategoryID);

@@ -10,9 +10,8 @@ namespace Portfolio.BL.ArticleCategories
     public class ArticleCategoryOperBL : BaseBL
     {
         /// <summary>
-        /// Initializes a new instance of the <see cref="ArticleCategoryOperBL" /> class.
+        /// Wczytuje kategorię o id (null, gdy jej nie ma)
         /// </summary>
-        /// <param name="id">Id kategorii (0 dla nowej).</param>
         public ArticleCategoryOperBL(int id)
         {
             ArticleCategory = Execute(_db => _db.ArticleCategories.Find(id), "Błąd podczas ładowania kategorii! ");

@@ -6,7 +6,7 @@ namespace Portfolio.IViews.Common
     public class DataSourceContainer
     {
         /// <summary>
-        /// Initializes a new instance of the <see cref="DataSourceContainer" /> class.
+        /// Lista bez wybranej wartości
         /// </summary>
         public DataSourceContainer(string dataTextField, string dataValueField, object dataSource)
             : this(dataTextField, dataValueField, dataSource, null)
@@ -14,7 +14,7 @@ namespace Portfolio.IViews.Common
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="DataSourceContainer" /> class.
+        /// Lista z wybraną wartością
         /// </summary>
         public DataSourceContainer(string dataTextField, string dataValueField, object dataSource, object selectedValue)
         {
@@ -24,9 +24,9 @@ namespace Portfolio.IViews.Common
             SelectedValue = selectedValue;
         }
 
-        public string DataTextField { get; private set; }
-        public string DataValueField { get; private set; }
-        public object DataSource { get; private set; }
-        public object SelectedValue { get; private set; }
+        public string DataTextField { get; }
+        public string DataValueField { get; }
+        public object DataSource { get; }
+        public object SelectedValue { get; }
     }
 }
