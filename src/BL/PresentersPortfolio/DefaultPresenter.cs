@@ -40,13 +40,12 @@ using Portfolio.BL.Interfaces;
         {
             try
             {
-                MenuTopArticleV _menuComponentVersion = new MenuTopArticleV();
-                _menuComponentVersion = _menuTopBL.ReturnArticleByMenuItem(_view.IdItemMenu);
+                MenuTopArticleV _menuTopArticle = _menuTopBL.ReturnArticleByMenuItem(_view.IdItemMenu);
 
-                _view.TitleArticle = _menuComponentVersion.Title;
-                _view.TextArticle = _menuComponentVersion.Text;
-                _view.SubTitleArticle = _menuComponentVersion.SubTitle;
-                _view.SubTextArticle = _menuComponentVersion.SubText;
+                _view.TitleArticle = _menuTopArticle.Title;
+                _view.TextArticle = _menuTopArticle.Text;
+                _view.SubTitleArticle = _menuTopArticle.SubTitle;
+                _view.SubTextArticle = _menuTopArticle.SubText;
 
 
             }
