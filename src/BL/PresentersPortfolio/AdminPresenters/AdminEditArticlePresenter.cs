@@ -117,7 +117,7 @@ namespace Portfolio.Presenters.Admin
                     }
                     else
                     {
-                        _idStatus = (int)_articlesList[0].Status;
+                        _idStatus = _articlesList[0].Status;
                     }
 
                     _view.StatusDataSource = new DataSourceContainer("Value", "Key", _articleBL.ReturnStatusEnum(), _idStatus);
